@@ -30,7 +30,7 @@ public static class Game
         Engine.Load(index);
     }
 
-    // A button's name clicks it; else the keys are held together for the seconds given, or one step.
+    // A button's name clicks it; else the keys are held for the seconds given, or one step.
     public static string Play(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);

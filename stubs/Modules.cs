@@ -1,4 +1,4 @@
-// Part of the plain stand-in for Unity (see Unity.cs): scene loading, the UI slider and TextMeshPro's text.
+// Part of the plain stand-in for Unity, not Unity (see Unity.cs).
 namespace UnityEngine.SceneManagement
 {
     public static class SceneManager { public static void LoadScene(int sceneBuildIndex) => Engine.next = sceneBuildIndex; }

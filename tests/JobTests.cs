@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// A test a job of ../shared/JOBS.md; the engine is static, so one class runs them in turn.
+// One test a job; the engine is static, so one class runs them in turn.
 public class JobTests
 {
     static Vector2 At => player.transform.position;
@@ -85,7 +85,8 @@ public class JobTests
         inv.changerighthand(5);
         Play("e");
         Assert.Equal((true, 0), ((bool)board["hasBeef"], inv.righthanditem));
-        Play("q");
+        inv.changerighthand(3);
+        Moves("e", "q");
         Assert.Equal((6, false, false), (inv.lefthanditem, (bool)board["hasBuns"], (bool)board["hasBeef"]));
     }
 
@@ -131,7 +132,7 @@ public class JobTests
     {
         Moves("d 5", "q", "d 1", "q", "25");
         Assert.Equal((1, 3), (scene, PlayerPrefs.GetInt("deadnum")));
-        Play("10");
+        Moves("e", "1");
         Assert.Equal(2, scene);
         Assert.Equal(PlayerPrefs.GetInt("Score").ToString(), finalscore.text);
         Play("menu");

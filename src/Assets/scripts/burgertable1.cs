@@ -10,7 +10,7 @@ public class burgertable1 : MonoBehaviour
     private void  OnTriggerStay2D(Collider2D other) {
     if(other.gameObject.name == "Player"){
         if(Input.GetKey("q")){
-            if(buns&&beef){
+            if(buns&&beef&&inv.lefthanditem == 0){
                 burgertable.SetBool("hasBuns",false);
                 burgertable.SetBool("hasBeef",false);
                 buns = false;
@@ -33,7 +33,7 @@ public class burgertable1 : MonoBehaviour
             }
         }
         if(Input.GetKey("e")){
-            if(buns&&beef){
+            if(buns&&beef&&inv.righthanditem == 0){
                 burgertable.SetBool("hasBuns",false);
                 burgertable.SetBool("hasBeef",false);
                 buns = false;

@@ -30,7 +30,7 @@ public class componentHealth : MonoBehaviour
 
             }
             else{
-                HP = HP -10;
+                HP = HP < 10 && HP >= 0 ? 0 : HP -10;
                 broke.Play();
             }
             inv.changelefthand(9);
@@ -42,7 +42,7 @@ public class componentHealth : MonoBehaviour
               
             }
             else{
-                HP = HP-10;
+                HP = HP < 10 && HP >= 0 ? 0 : HP-10;
                 broke.Play();
                 
             }
