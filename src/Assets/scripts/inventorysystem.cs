@@ -17,12 +17,12 @@ public class inventorysystem : MonoBehaviour
         }
         righthand.SetInteger("item",righthanditem);
     }
-    public void changelefthand(int itemtwo){
+    public void changelefthand(int item){
         if(lefthanditem == 0){
 
-        lefthanditem = itemtwo;
+        lefthanditem = item;
         }
-        if(itemtwo == 9){
+        if(item == 9){
         
             lefthanditem = 0;
 
